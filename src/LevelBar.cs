@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class LevelBar : MonoBehaviour
+{
+	private float totalDistance;
+	private float startPos = -2.3f;
+	private float endPoint = 13.6f;
+
+	// Use this for initialization
+	void Start ()
+	{
+		totalDistance = endPoint - startPos;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		float temp = (LevelDistanceDetector.MaxDistanceOfLevelTrigger - 
+			LevelDistanceDetector.DistanceOfLevelTrigger) / LevelDistanceDetector.MaxDistanceOfLevelTrigger;
+
+		transform.localPosition = new Vector3(startPos + temp * totalDistance, transform.localPosition.y, transform.localPosition.z);
+	}
+}
