@@ -49,7 +49,7 @@ public class LaneAndRunMotion : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(GameOver.gameOver==false && PauseMenu.pause==false){
-			tapAndHold_Detection();
+			if(InputType.tapFlag) tapAndHold_Detection();
 			
 			
 		}//if gameOver ends!

@@ -2,8 +2,8 @@
  * Reads lifetime bests and running totals from PlayerPrefs once when the scene starts and shows
  * them in UI text fields. Start caches each value in a private field, and Update rewrites every
  * label each frame from those fields, so values saved after Start appear only when the scene loads
- * again. Several keys match the ones TimeSpend writes at game over, which is how play statistics
- * reach this screen.
+ * again. Every key is one that TimeSpend writes at game over, which is how play statistics reach
+ * this screen.
  */
 using UnityEngine;
 using UnityEngine.UI;

@@ -19,7 +19,7 @@ public class SwapMotion : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-
+        if (InputType.swapFlag)
         {
             if (SwapControl.moveRight)
             {

@@ -3,7 +3,8 @@
  * once the run ends. Start loads the stored totals and counts this run as one more game. Each
  * frame that is neither paused nor over adds elapsed time, distance, and time spent with weapon 1
  * or 2. While GameOver.gameOver is true, Update saves the totals every frame and replaces a best
- * gun time only when this run matched or beat it.
+ * gun time, score, distance, lamp count or enemy count only when this run matched or beat it. The
+ * lifetime lamp and enemy totals add this run's counts from Hit to the stored ones.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +19,9 @@ public class TimeSpend : MonoBehaviour
     private float Distance;
     private float DoubleGunTime;
     private float TrippleGunTime;
+    private float BestScore, BestDistanceCover;
+    private int MostLampCollected, MostEnemyHit;
+    private int EnemyHits, LampCollected;
 
     // Use this for initialization
     void Start()
@@ -30,6 +34,12 @@ public class TimeSpend : MonoBehaviour
         Distance = PlayerPrefs.GetFloat("Distance");
         DoubleGunTime = PlayerPrefs.GetFloat("DoubleGunTime");
         TrippleGunTime = PlayerPrefs.GetFloat("TrippleGunTime");
+        BestScore = PlayerPrefs.GetFloat("BestScore");
+        BestDistanceCover = PlayerPrefs.GetFloat("BestDistanceCover");
+        MostLampCollected = PlayerPrefs.GetInt("MostLampCollected");
+        MostEnemyHit = PlayerPrefs.GetInt("MostEnemyHit");
+        EnemyHits = PlayerPrefs.GetInt("EnemyHits");
+        LampCollected = PlayerPrefs.GetInt("LampCollected");
 
         // The new count stays in memory until game over, so a run that never reaches game over is
         // not counted; for example, a stored 4 becomes 5 and is saved when the run ends.
@@ -64,6 +74,29 @@ public class TimeSpend : MonoBehaviour
             PlayerPrefs.SetFloat("Distance", Distance);
             PlayerPrefs.SetFloat("DoubleGunTime", DoubleGunTime);
             PlayerPrefs.SetFloat("TrippleGunTime", TrippleGunTime);
+
+            if (GameScore.score >= BestScore)
+            {
+                PlayerPrefs.SetFloat("BestScore", GameScore.score);
+            }
+
+            if (GameScore.Distance >= BestDistanceCover)
+            {
+                PlayerPrefs.SetFloat("BestDistanceCover", GameScore.Distance);
+            }
+
+            if (Hit.lampCount >= MostLampCollected)
+            {
+                PlayerPrefs.SetInt("MostLampCollected", Hit.lampCount);
+            }
+
+            if (Hit.enemyCount >= MostEnemyHit)
+            {
+                PlayerPrefs.SetInt("MostEnemyHit", Hit.enemyCount);
+            }
+
+            PlayerPrefs.SetInt("EnemyHits", EnemyHits + Hit.enemyCount);
+            PlayerPrefs.SetInt("LampCollected", LampCollected + Hit.lampCount);
         }
     }
 
