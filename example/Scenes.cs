@@ -17,6 +17,7 @@ public static partial class Scenes
 		Engine.Scenes["About"] = () => Picture(Make("About"), "AboutScreen");
 		Engine.Scenes["Input"] = BuildInput;
 		Engine.Scenes["Stats"] = BuildStats;
+		Engine.Scenes["GameScene"] = BuildGameScene;
 	}
 
 	static GameObject Make(string name, GameObject parent = null, string tag = "Untagged", int layer = 0)

@@ -125,7 +125,7 @@ public class GameOver : MonoBehaviour {
 		void DisablePlayer(){
 			GaneshOnly.transform.parent = null;
 			GaneshOnly.transform.position = new Vector3(GaneshOnly.transform.position.x,-0.84f,GaneshOnly.transform.position.z);
-			if (destroyingObject.gameObject != null) {
+			if (destroyingObject != null) {
 				Destroy (destroyingObject.gameObject);
 			}
 			Player.SetActive (false);

@@ -77,6 +77,6 @@ public class MenuTests : Play
 		Assert.Equal(swap, InputType.swapFlag);
 		Assert.True(Find("Loading").GetComponent<SpriteRenderer>().enabled);
 		Do("wait 0.6");
-		Assert.Contains("level GameScene is unknown: it is not in the scene table", Engine.Log);
+		Assert.Equal("GameScene", Application.loadedLevelName);
 	}
 }
