@@ -88,6 +88,7 @@ public static partial class Scenes
 		MenuButton("Stats", group);
 		for (int i = 0; i < group.transform.childCount; i++)
 			group.transform.GetChild(i).gameObject.AddComponent<Animator>();
+		BuildYesterdayBoard();
 	}
 
 	static void BuildInput()

@@ -7,15 +7,6 @@ using Xunit;
 
 public class GameOverTests : Play
 {
-	/// <summary>Holds left, and from z 392 on into the left lane's gap at 400.</summary>
-	static void Fall()
-	{
-		Do("down 200 360", "wait 1");
-		Teleport(392);
-		Until(() => GameOver.gameOver, 2);
-		Do("up");
-	}
-
 	[Fact]
 	public void AFallEndsTheRunShowsTheScreenshotAndRetryStartsAgain()
 	{

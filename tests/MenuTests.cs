@@ -2,6 +2,7 @@
  * Jobs 1 to 4: the splash screen, the main menu's buttons, the settings panel and the choice of
  * control.
  */
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -59,10 +60,11 @@ public class MenuTests : Play
 		string[] close = { "Setting animates SettingScrollDown", "Music animates MusicClose", "Volume animates VolumeClose", "Tutorial animates TutorialClose", "Stats animates StatsClose", "Bar animates BarClose" };
 		Engine.Load("MainMenu");
 		Do("click Setting");
-		Assert.Equal(open, Engine.Log.GetRange(Engine.Log.Count - 6, 6));
+		Assert.Equal(open, Engine.Log.Where(line => line.Contains(" animates ")));
 		Find("Setting").GetComponent<Setting>().GlowSpriteOn();
+		Engine.Log.Clear();
 		Do("click Setting");
-		Assert.Equal(close, Engine.Log.GetRange(Engine.Log.Count - 6, 6));
+		Assert.Equal(close, Engine.Log.Where(line => line.Contains(" animates ")));
 		Assert.Equal("Setting", Sprite("Setting"));
 	}
 

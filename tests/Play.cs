@@ -3,6 +3,8 @@
  * log, time) before each test. The game keeps static state, so tests run one at a time.
  */
 using System;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +18,16 @@ public abstract class Play
 		Engine.Echo = false;
 	}
 
+	/// <summary>A loopback port that nothing listens on once this returns.</summary>
+	protected static int FreePort()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
+	}
+
 	protected Play()
 	{
 		Do("up", "move 640 360");
@@ -24,6 +36,7 @@ public abstract class Play
 		Engine.QuitRequested = false;
 		Time.timeScale = 1;
 		Time.fixedDeltaTime = 0.02f;
+		Environment.SetEnvironmentVariable("WWW_ORIGIN", "http://127.0.0.1:" + FreePort());
 	}
 
 	/// <summary>Typed commands, as a player gives them to the example.</summary>
@@ -70,6 +83,15 @@ public abstract class Play
 	{
 		Player.transform.position = new Vector3(At.x, At.y, z);
 		Engine.Frame();
+	}
+
+	/// <summary>Holds left, and from z 392 on into the left lane's gap at 400, which ends the run.</summary>
+	protected static void Fall()
+	{
+		Do("down 200 360", "wait 1");
+		Teleport(392);
+		Until(() => GameOver.gameOver, 2);
+		Do("up");
 	}
 
 	/// <summary>Plays frames until the condition holds, failing after that many seconds.</summary>
