@@ -53,6 +53,7 @@ public static class Program
 					Command("release");
 				break;
 			case "release":
+			case "up":
 				Engine.Release();
 				Engine.Frame();
 				break;
@@ -69,10 +70,6 @@ public static class Program
 					Engine.MouseDown(x, y);
 				else
 					Engine.MouseMove(x, y);
-				Engine.Frame();
-				break;
-			case "up":
-				Engine.MouseUp();
 				Engine.Frame();
 				break;
 			case "key":

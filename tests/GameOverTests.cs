@@ -95,10 +95,13 @@ public class GameOverTests : Play
 		Do("wait 1");
 		Fall();
 		int score = (int)GameScore.score, distance = (int)GameScore.Distance;
+		Do("wait 0.1", "click TapToRetry");
+		Fall();
+		Assert.True(GameScore.score < score);
 		Do("wait 0.1", "click Stasts", "wait 0.1");
 		Assert.Equal("Stats", Application.loadedLevelName);
 		string Shown(string label) { return Find(label).GetComponent<Text>().text; }
-		Assert.Equal("1", Shown("GamePlayed"));
+		Assert.Equal("2", Shown("GamePlayed"));
 		Assert.Equal(score.ToString(), Shown("BestScore"));
 		Assert.Equal(distance.ToString(), Shown("BestDistanceCover"));
 		foreach (string label in new[] { "MostEnemyHit", "EnemyHits", "MostLampCollected", "LampCollected" })

@@ -50,13 +50,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-
-		internal override Component Clone()
-		{
-			Renderer copy = (Renderer)base.Clone();
-			copy.material = new Material { mainTexture = material.mainTexture };
-			return copy;
-		}
 	}
 
 	public class SpriteRenderer : Renderer

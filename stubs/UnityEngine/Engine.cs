@@ -43,7 +43,7 @@ namespace UnityEngine
 			public int frame;
 		}
 
-		static readonly List<Object> destroying = new List<Object>();
+		static readonly List<GameObject> destroying = new List<GameObject>();
 		static readonly List<Invocation> invocations = new List<Invocation>();
 		static List<Routine> routines = new List<Routine>();
 		static List<Routine> endOfFrame = new List<Routine>();
@@ -141,17 +141,8 @@ namespace UnityEngine
 			Resume(ref routines);
 			Broadcast("LateUpdate", null);
 			Resume(ref endOfFrame);
-			foreach (Object o in destroying.ToArray())
-			{
-				if (o is GameObject)
-					Discard((GameObject)o);
-				else if (!o.destroyed)
-				{
-					Component c = (Component)o;
-					c.gameObject.components.Remove(c);
-					c.destroyed = true;
-				}
-			}
+			foreach (GameObject g in destroying.ToArray())
+				Discard(g);
 			destroying.Clear();
 			Input.down = Input.up = false;
 			Input.keyUp = KeyCode.None;
@@ -170,6 +161,7 @@ namespace UnityEngine
 			pendingDown = true;
 		}
 
+		/// <summary>Mouse button up: OnMouseUp on the pressed object, if any.</summary>
 		public static void Release() { pendingUp = true; }
 
 		/// <summary>Mouse button down at a screen point, on no object.</summary>
@@ -181,7 +173,6 @@ namespace UnityEngine
 		}
 
 		public static void MouseMove(float x, float y) { Input.position = new Vector3(x, y, 0); }
-		public static void MouseUp() { pendingUp = true; }
 		public static void KeyUp(KeyCode key) { pendingKey = key; }
 		public static void Focus(bool focus) { Broadcast("OnApplicationFocus", focus); }
 		public static void Pause(bool pause) { Broadcast("OnApplicationPause", pause); }
@@ -195,10 +186,11 @@ namespace UnityEngine
 			return template;
 		}
 
+		/// <summary>The scripts destroy whole objects only.</summary>
 		internal static void Destroy(Object obj)
 		{
 			if (obj != null)
-				destroying.Add(obj);
+				destroying.Add((GameObject)obj);
 		}
 
 		static void Discard(GameObject g)
@@ -324,8 +316,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Resumes what waited for its request, its seconds, the end of the frame or the next frame;
-		/// a coroutine whose object is inactive or destroyed stops.
+		/// Resumes what waited for the end of this frame, or, from the next frame on, for its request,
+		/// its seconds or just that frame; a coroutine whose object is inactive or destroyed stops.
 		/// </summary>
 		static void Resume(ref List<Routine> list)
 		{
@@ -336,12 +328,14 @@ namespace UnityEngine
 				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy)
 					continue;
 				bool ready;
-				if (r.wait is WWW)
+				if (r.wait is WaitForEndOfFrame)
+					ready = true;
+				else if (r.frame == frameCount)
+					ready = false;
+				else if (r.wait is WWW)
 					ready = ((WWW)r.wait).isDone;
-				else if (r.wait is WaitForSeconds)
-					ready = Time.time >= r.until;
 				else
-					ready = r.wait is WaitForEndOfFrame || r.frame < frameCount;
+					ready = !(r.wait is WaitForSeconds) || Time.time >= r.until;
 				if (ready)
 					Advance(r);
 				else

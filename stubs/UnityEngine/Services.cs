@@ -138,14 +138,12 @@ namespace UnityEngine
 		internal static int pending;
 		volatile bool finished;
 
-		public string url { get; private set; }
 		public string text { get; private set; }
 		public string error { get; private set; }
 		public bool isDone { get { return finished; } }
 
 		public WWW(string url)
 		{
-			this.url = url;
 			Interlocked.Increment(ref pending);
 			string origin = Environment.GetEnvironmentVariable("WWW_ORIGIN");
 			string target = string.IsNullOrEmpty(origin) ? url : origin.TrimEnd('/') + new Uri(url).PathAndQuery;
