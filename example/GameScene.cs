@@ -57,8 +57,7 @@ public static partial class Scenes
 		GameOver gameOver = Make("GameOver").AddComponent<GameOver>();
 		GameObject hud = BuildHud();
 		GameObject pause = Make("PauseButton");
-		pause.AddComponent<PauseButton>().sprite = Arts("Pause", "PausePressed");
-		pause.AddComponent<SpriteRenderer>().sprite = pause.GetComponent<PauseButton>().sprite[0];
+		pause.AddComponent<PauseButton>().sprite = Pressable(pause, "Pause");
 		GameObject pauseMenu = Make("PauseMenu");
 		pauseMenu.AddComponent<PauseMenu>();
 		Picture(Make("PauseBG", pauseMenu), "PausedMenu").transform.localScale = Vector3.zero;
@@ -69,8 +68,7 @@ public static partial class Scenes
 		foreach (string arrow in new[] { "LeftMove", "RightMove" })
 		{
 			GameObject button = Make(arrow, null, arrow);
-			button.AddComponent<MoveInput>().sprite = Arts(arrow, arrow + "Pressed");
-			button.AddComponent<SpriteRenderer>().sprite = button.GetComponent<MoveInput>().sprite[0];
+			button.AddComponent<MoveInput>().sprite = Pressable(button, arrow);
 			button.AddComponent<Animator>();
 		}
 		Make("SwapControl").AddComponent<SwapControl>();
@@ -408,13 +406,12 @@ public static partial class Scenes
 		GameObject board = Make("ScoreBoard", screen);
 		GameObject submitButton = Make("SubmitScore", board);
 		SubmitScore submitScore = submitButton.AddComponent<SubmitScore>();
-		submitScore.sprite = Arts("SubmitScore", "SubmitScorePressed");
-		submitButton.AddComponent<SpriteRenderer>().sprite = submitScore.sprite[0];
+		submitScore.sprite = Pressable(submitButton, "SubmitScore");
 		Picture(Make("GameScorePanel", board), "GameScorePanel");
 		Picture(Make("SubmitTitle", board), "SubmitYourScore");
 		Picture(Make("PrizeHint", board), "PrizeHint");
 		GameObject form = Make("SubmitForm", board);
-		Picture(Make("NoInternet", board), "NoInternet").gameObject.SetActive(false);
+		Hidden(Picture(Make("NoInternet", board), "NoInternet").gameObject);
 
 		GameObject leaderBoard = BuildTodayBoard(screen);
 		Picture(form, "SubmitFormBG");
@@ -430,7 +427,7 @@ public static partial class Scenes
 		submit.submitting = submitScore.submitting = Picture(Make("Submitting", form), "Submitting").gameObject;
 		submit.submitted = submitScore.submitted = Picture(Make("Submitted", form), "Submitted").gameObject;
 		submit.LeaderBoard = leaderBoard;
-		form.SetActive(false);
+		Hidden(form);
 		submitenable enable = screen.AddComponent<submitenable>();
 		enable.LeaderBoard = leaderBoard;
 		enable.submit_button = submitButton;

@@ -50,13 +50,20 @@ public static partial class Scenes
 		Picture(Make("Splash"), "SplashLogo").gameObject.AddComponent<Splash>();
 	}
 
+	/// <summary>A button's idle and pressed sprites, for its script; it shows the idle one.</summary>
+	static Sprite[] Pressable(GameObject button, string name)
+	{
+		Sprite[] sprites = { Art(name), Art(name + "Pressed") };
+		button.AddComponent<SpriteRenderer>().sprite = sprites[0];
+		return sprites;
+	}
+
 	/// <summary>A button whose idle and pressed sprites MenuButtons swaps.</summary>
 	static MenuButtons MenuButton(string name, GameObject parent = null)
 	{
 		GameObject g = Make(name, parent, name);
 		MenuButtons button = g.AddComponent<MenuButtons>();
-		button.sprite = new[] { Art(name), Art(name + "Pressed") };
-		g.AddComponent<SpriteRenderer>().sprite = button.sprite[0];
+		button.sprite = Pressable(g, name);
 		return button;
 	}
 

@@ -5,7 +5,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class BoardTests : Play
@@ -18,8 +17,6 @@ public class BoardTests : Play
 		Environment.SetEnvironmentVariable("WWW_ORIGIN", "http://127.0.0.1:" + port);
 		return server;
 	}
-
-	static string Shown(string label) { return Find(label).GetComponent<Text>().text; }
 
 	[Fact]
 	public void WithoutAConnectionSubmittingShowsNoInternetForASecond()

@@ -2,7 +2,6 @@
  * Jobs 12, 13 and 15: the end of a run, pausing, and the Stats screen after a run.
  */
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class GameOverTests : Play
@@ -100,7 +99,6 @@ public class GameOverTests : Play
 		Assert.True(GameScore.score < score);
 		Do("wait 0.1", "click Stasts", "wait 0.1");
 		Assert.Equal("Stats", Application.loadedLevelName);
-		string Shown(string label) { return Find(label).GetComponent<Text>().text; }
 		Assert.Equal("2", Shown("GamePlayed"));
 		Assert.Equal(score.ToString(), Shown("BestScore"));
 		Assert.Equal(distance.ToString(), Shown("BestDistanceCover"));

@@ -48,6 +48,7 @@ public abstract class Play
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected static string Sprite(string name) { return Find(name).GetComponent<SpriteRenderer>().sprite.name; }
+	protected static string Shown(string label) { return Find(label).GetComponent<UnityEngine.UI.Text>().text; }
 	protected static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
 	protected static Vector3 At { get { return Player.transform.position; } }
 
