@@ -184,7 +184,9 @@ public static partial class Scenes
 		GameObject glow = Make("CircularMetreGlow", hud);
 		glow.AddComponent<Animator>();
 		glow.AddComponent<CircularMetreGlow>();
-		Picture(Make("LevelBar", hud), "LevelMarker").gameObject.AddComponent<LevelBar>();
+		GameObject bar = Picture(Make("LevelBar", hud), "LevelMarker").gameObject;
+		bar.transform.localPosition = new Vector3(-2.3f, 0, 0);
+		bar.AddComponent<LevelBar>();
 		Make("NiceShot", hud, "NiceShot").AddComponent<Animator>();
 		Picture(Make("ArrowIndicationEnemy", hud), "EnemyArrow", false);
 		return hud;

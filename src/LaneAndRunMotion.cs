@@ -88,7 +88,7 @@ public class LaneAndRunMotion : MonoBehaviour {
 			}//right move
 				
 				//Left side of plane if hold
-				else if(blockLeftMove==1){
+				else if(Input.mousePosition.x<=Screen.width/2 && blockLeftMove==1){
 					
 					MovePosition_X=LeftPosition_X;
 						if(executeAnim==false){
@@ -138,7 +138,7 @@ public class LaneAndRunMotion : MonoBehaviour {
 	
 	void FixedUpdate(){
 		if(fallDown==false){
-			transform.position=new Vector3(transform.position.x,Mathf.Clamp(transform.position.y,-1.03f,-1.04f),transform.position.z);
+			transform.position=new Vector3(transform.position.x,Mathf.Clamp(transform.position.y,-1.04f,-1.03f),transform.position.z);
 		}
 	}//FixedUpdate ends!
 	

@@ -15,6 +15,9 @@ public class LevelBar : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		// No gate has set the level's length yet.
+		if (LevelDistanceDetector.MaxDistanceOfLevelTrigger == 0)
+			return;
 		float temp = (LevelDistanceDetector.MaxDistanceOfLevelTrigger - 
 			LevelDistanceDetector.DistanceOfLevelTrigger) / LevelDistanceDetector.MaxDistanceOfLevelTrigger;
 

@@ -92,7 +92,7 @@ public class PlasmaBall : MonoBehaviour {
 			Hit.lampCount++;
 		}else if(collision.gameObject.tag=="Enemy" ||collision.gameObject.tag=="LeftStandEnemy" ||collision.gameObject.tag=="RightStandEnemy"  ){
 			GameScore.score+=5 * (int)(Hit.WeaponIndex+1);
-			PlasmaGunScript.currentAlphaScore=5;
+			PlasmaGunScript.currentAlphaScore=5 * (int)(Hit.WeaponIndex+1);
 			//playing EnemyDie audio!
 			audioGanesha.audio.PlayOneShot(audioGanesha.EnemyDie);
 			PlasmaGunScript.InvokeScoreText=true;

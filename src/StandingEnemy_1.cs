@@ -30,7 +30,7 @@ public class StandingEnemy_1 : MonoBehaviour {
 		void OnTriggerEnter (Collider collider)
 		{
 				
-				if (collider.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player" && !WeaponRelesed) {
 
 						// Enable weapon physics
 						enemyWeapon.rigidbody.isKinematic = false;

@@ -26,6 +26,7 @@ public class RunTests : Play
 		Returning();
 		StartRun(true);
 		float bar = Find("LevelBar").transform.localPosition.x;
+		Assert.Equal(-2.3f, bar, 2);
 		Do("wait 1");
 		Assert.InRange(At.z, 18, 21);
 		Assert.InRange((float)GameScore.Distance, 19, 21);
@@ -68,6 +69,10 @@ public class RunTests : Play
 	[Fact]
 	public void HoldingMovesNoLaneBeforeTheTutorialAllowsItOrWithArrowControl()
 	{
+		StartRun(true);
+		Do("down 1000 360", "wait 1", "up");
+		Assert.Equal(0.63f, At.x, 2);
+		PlayerPrefs.SetInt("blockLeftMove", 1);
 		StartRun(true);
 		Do("down 1000 360", "wait 1", "up");
 		Assert.Equal(0.63f, At.x, 2);
