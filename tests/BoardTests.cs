@@ -1,5 +1,5 @@
 /*
- * Jobs 16 to 18: submitting a score and the leaderboards, the ads, and the wallet and offerwall.
+ * Submitting a score and the leaderboards, the ads, and the wallet and offerwall.
  * The leaderboard tests start its stand-in on a free loopback port and point WWW_ORIGIN at it.
  */
 using System;

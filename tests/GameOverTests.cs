@@ -1,5 +1,5 @@
 /*
- * Jobs 12, 13 and 15: the end of a run, pausing, and the Stats screen after a run.
+ * The end of a run, pausing, and the Stats screen after a run.
  */
 using UnityEngine;
 using Xunit;

@@ -1,6 +1,5 @@
 /*
- * Jobs 1 to 4: the splash screen, the main menu's buttons, the settings panel and the choice of
- * control.
+ * The splash screen, the main menu's buttons, the settings panel and the choice of control.
  */
 using System.Linq;
 using UnityEngine;

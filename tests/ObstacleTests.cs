@@ -1,5 +1,5 @@
 /*
- * Job 11: the obstacles act when the player or a ball reaches them.
+ * The obstacles act when the player or a ball reaches them.
  */
 using System.Linq;
 using UnityEngine;

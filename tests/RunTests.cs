@@ -1,5 +1,5 @@
 /*
- * Jobs 5 to 7: the run and its levels, tap-and-hold lanes, and arrow and swipe lanes.
+ * The run and its levels, tap-and-hold lanes, and arrow and swipe lanes.
  */
 using System.Linq;
 using UnityEngine;

@@ -1,6 +1,5 @@
 /*
- * Jobs 8 to 10: throwing plasma, the weapon upgrade from lamps hit in a row, and getting hit and
- * healed.
+ * Throwing plasma, the weapon upgrade from lamps hit in a row, and getting hit and healed.
  */
 using System.Linq;
 using UnityEngine;

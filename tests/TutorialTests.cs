@@ -1,6 +1,6 @@
 /*
- * Job 14: a tutorial step slows time and shows its prompt until the player does it, then never
- * shows again. These tests start from a new player's PlayerPrefs.
+ * A tutorial step slows time and shows its prompt until the player does it, then never shows
+ * again. These tests start from a new player's PlayerPrefs.
  */
 using UnityEngine;
 using Xunit;
