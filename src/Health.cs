@@ -35,7 +35,7 @@ public class Health : MonoBehaviour {
 
 		void checkHurt ()
 		{
-				if (hurt && heartsCount > 0 && heartsCount <= 6) {
+				if (hurt && heartsCount > 0 && heartsCount <= maxHeart) {
 						heartsCount = heartsCount - 2;
 						AnimHearts_HURT ();
 						hurt = false;
@@ -49,9 +49,9 @@ public class Health : MonoBehaviour {
 
 		void checkHeal ()
 		{
-				if (heal && heartsCount > 0 && heartsCount < 6) {
+				if (heal && heartsCount > 0 && heartsCount < maxHeart) {
 						for (int i=0; i<2; i++) {
-								if (heartsCount < 6) {
+								if (heartsCount < maxHeart) {
 										heartsCount = heartsCount + 2;
 										AnimHeart_Heal ();
 								}

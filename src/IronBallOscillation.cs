@@ -20,7 +20,6 @@ public class IronBallOscillation : MonoBehaviour {
 			player_Script = Player.GetComponent <LaneAndRunMotion> ();
 			ironBallTrigger = transform.GetChild (2);
 			timeOfOsscilation = Time.fixedDeltaTime*(360/IncrementFactor);
-			int n = 2;
 			triggerDistance_WRT_ironBall = player_Script.playerSpeed*timeOfOsscilation*n;
 			ironBallTrigger.transform.position = 
 				new Vector3 (ironBallTrigger.transform.position.x, ironBallTrigger.transform.position.y,

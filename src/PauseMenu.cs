@@ -26,7 +26,7 @@ public class PauseMenu : MonoBehaviour {
 
 		today = DateTime.Now;
 		tommorow = today.AddDays(1);
-		tommorow = new DateTime (tommorow.Year, tommorow.Month, tommorow.Day, hour[UnityEngine.Random.Range(0,4)], 30, 0);
+		tommorow = new DateTime (tommorow.Year, tommorow.Month, tommorow.Day, hour[UnityEngine.Random.Range(0,hour.Length)], 30, 0);
 		// Gives the seconds until tomorrow at hh:30. For example, at 22:00 with 18 picked, that is
 		// 20.5 hours, or 73800 s.
 		deltaSeconds = (long)(tommorow - today).TotalSeconds;		
@@ -92,7 +92,7 @@ public class PauseMenu : MonoBehaviour {
 		if (focusStatus == false) {
 			// Uses the delay computed in Start, so the first reminder time is fixed at scene load.
 			// It then repeats every 86400 s.
-			LocalNotification.SendRepeatingNotification(3, deltaSeconds, 86400, "GunEsha", notifyText[UnityEngine.Random.Range(0,4)], new Color32(0xff, 0x44, 0x44, 255), true, true, true, "app_icon");
+			LocalNotification.SendRepeatingNotification(3, deltaSeconds, 86400, "GunEsha", notifyText[UnityEngine.Random.Range(0,notifyText.Length)], new Color32(0xff, 0x44, 0x44, 255), true, true, true, "app_icon");
 
 			PlayerPrefs.SetInt ("NotifyActive",1);
 		}
