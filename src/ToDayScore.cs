@@ -15,7 +15,7 @@ public class ToDayScore : MonoBehaviour
 	private string[] phNo=new string[10];
 	private string[] score=new string[10];
 	private char[] phArray;
-	private Dictionary<string, object> N;
+	private Dictionary<string, object> entry;
 	private bool Display_;
 	public GameObject ToDayHighBG;
 	public GameObject ToDayScore_Text;
@@ -35,18 +35,17 @@ public class ToDayScore : MonoBehaviour
 		} else {
 			ToDayHighBG.gameObject.SetActive(true);
 			ToDayScore_Text.gameObject.SetActive(true);
-			string tempString = urlTodayDay.text;
-			var variable = Json.Deserialize(tempString) as List<object>;
+			var entries = Json.Deserialize(urlTodayDay.text) as List<object>;
 			int Rank=0;
-			N=null;
-			foreach (var str in variable)
+			entry=null;
+			foreach (var item in entries)
 			{
 				if (Rank < 10) {
-					N = str as Dictionary<string, object>;
-					userName [Rank] = N ["username"].ToString ();
+					entry = item as Dictionary<string, object>;
+					userName [Rank] = entry ["username"].ToString ();
 					Debug.Log (userName [Rank]);
-					phNo [Rank] = N ["mobilenumber"].ToString ();
-					score [Rank] = N ["score"].ToString ();
+					phNo [Rank] = entry ["mobilenumber"].ToString ();
+					score [Rank] = entry ["score"].ToString ();
 					phArray = phNo [Rank].ToCharArray ();
 					for (int i = 0; i < phArray.Length; i++) {
 						if (i == 0 || i == 1 || i == phArray.Length - 2 || i == phArray.Length - 1) {

@@ -14,7 +14,7 @@ public class YesterDayScore : MonoBehaviour
 	public Text yesterdayWinner;
 	public Text rechargeAmount;
 	public static string playerName;
-	private Dictionary<string, object> N;
+	private Dictionary<string, object> entry;
 	private bool Display_;
 	private string[] userName=new string[3];
 	private string[] phNo=new string[3];
@@ -46,16 +46,15 @@ public class YesterDayScore : MonoBehaviour
 			print ("No Internet");
 			NoInternet.gameObject.SetActive (true);
 		} else {
-			string tempString = urlYesterDay.text;
-			var variable = Json.Deserialize(tempString) as List<object>;
+			var entries = Json.Deserialize(urlYesterDay.text) as List<object>;
 			int Rank=0;
-			N=null;
-			foreach (var str in variable)
+			entry=null;
+			foreach (var item in entries)
 			{
 				if(Rank<3){
-					N = str as Dictionary<string, object>;
-					userName[Rank]=N["username"].ToString();
-					phNo[Rank]=N["mobilenumber"].ToString();
+					entry = item as Dictionary<string, object>;
+					userName[Rank]=entry["username"].ToString();
+					phNo[Rank]=entry["mobilenumber"].ToString();
 					if(!phNo[Rank].Equals("Contest")){
 						YesTerDayHighBG.gameObject.SetActive(true);
 						YesTerDayScore_Text.gameObject.SetActive(true);
@@ -63,7 +62,7 @@ public class YesterDayScore : MonoBehaviour
 						RechargeText.gameObject.SetActive(true);
 						contestOver=false;
 					}
-					score[Rank]=N["score"].ToString();
+					score[Rank]=entry["score"].ToString();
 					phArray = phNo[Rank].ToCharArray();
 					for(int i=0; i<phArray.Length ;i++){
 						if(i ==0 || i==1 || i==phArray.Length-2 || i==phArray.Length-1 ){
