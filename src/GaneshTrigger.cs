@@ -37,7 +37,7 @@ public class GaneshTrigger : MonoBehaviour {
                 LaneAndRunMotion.fallDown = true;
                 mainCamera.GetComponent<CameraFollow>().Target = null;
                 gameOver.GetComponent<GameOver>().EndOfGame();
-                rigidbody.velocity = Vector3.forward * 0f;
+                rigidbody.velocity = Vector3.zero;
             }
         }
 		}

@@ -307,7 +307,6 @@ public class Hit : MonoBehaviour {
 		VelocityMagnitude=(disp_XZ/Mathf.Sqrt(2*(disp_XZ*Mathf.Tan(Theta)-disp_Y)/g))/Mathf.Cos(Theta);
 		}
 			
-		VelocityMagnitude=VelocityMagnitude;
 		
 		//for ball and weapon not colliding
 		Physics.IgnoreCollision(Clone.gameObject.collider,this.gameObject.collider);

@@ -18,9 +18,9 @@ public class LevelBar : MonoBehaviour
 		// No gate has set the level's length yet.
 		if (LevelDistanceDetector.MaxDistanceOfLevelTrigger == 0)
 			return;
-		float temp = (LevelDistanceDetector.MaxDistanceOfLevelTrigger - 
+		float progress = (LevelDistanceDetector.MaxDistanceOfLevelTrigger - 
 			LevelDistanceDetector.DistanceOfLevelTrigger) / LevelDistanceDetector.MaxDistanceOfLevelTrigger;
 
-		transform.localPosition = new Vector3(startPos + temp * totalDistance, transform.localPosition.y, transform.localPosition.z);
+		transform.localPosition = new Vector3(startPos + progress * totalDistance, transform.localPosition.y, transform.localPosition.z);
 	}
 }

@@ -66,13 +66,13 @@ public class Stats : MonoBehaviour
         BestScore_Text.text = ((int)BestScore).ToString();
         BestDistanceCover_Text.text = ((int)BestDistanceCover).ToString();
         MostLampCollected_Text.text = MostLampCollected.ToString();
-        MostEnemyHit_Text.text = MostEnemyHit.ToString(); ;
+        MostEnemyHit_Text.text = MostEnemyHit.ToString();
 
         HighestDoubleGunTime_Text.text = ((int)HighestDoubleGunTime).ToString();
         HightTrippleGunTime_Text.text = ((int)HightTrippleGunTime).ToString();
         TimeSpentInGame_Text.text = ((int)TimeSpentInGame).ToString();
         GamePlayed_Text.text = GamePlayed.ToString();
-        Distance_Text.text = ((int)Distance).ToString(); ;
+        Distance_Text.text = ((int)Distance).ToString();
         EnemyHits_Text.text = EnemyHits.ToString();
         LampCollected_Text.text = LampCollected.ToString();
         DoubleGunTime_Text.text = ((int)DoubleGunTime).ToString();

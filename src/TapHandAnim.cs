@@ -15,8 +15,7 @@ public class TapHandAnim : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // For example, count 7 gives 7 % 12 = 7 and 7 / 3 = 2.
-        int tempSpriteIndex = spriteCount % 12;
-        int spriteIndex = tempSpriteIndex / 3;
+        int spriteIndex = spriteCount % 12 / 3;
         this.gameObject.GetComponent<SpriteRenderer>().sprite = sprite[spriteIndex];
 
         spriteCount++;
